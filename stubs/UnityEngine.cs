@@ -94,7 +94,9 @@ public static class Engine
     {
         Time.deltaTime = deltaTime;
         var active = behaviours.Where(b => b.gameObject.activeSelf).ToList();
-        active.Where(started.Add).ToList().ForEach(b => Call(b, "Start"));
+        foreach (var behaviour in active)
+            if (started.Add(behaviour))
+                Call(behaviour, "Start");
         active.ForEach(b => Call(b, "Update"));
         foreach (var routine in waits.Keys.ToList())
             if ((waits[routine] -= deltaTime) <= 0)
