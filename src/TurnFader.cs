@@ -5,7 +5,7 @@ using TMPro;
 
 public class TurnFader : MonoBehaviour
 {
-    private CanvasGroup Canva;
+    private CanvasGroup canvasGroup;
 
     //Animating
     private float t = 0.0f;
@@ -19,11 +19,11 @@ public class TurnFader : MonoBehaviour
 
     void Start()
     {
-        Canva = GetComponent<CanvasGroup>();
+        canvasGroup = GetComponent<CanvasGroup>();
         txt.text = "Day: " + 0;
         // Starts invisible and click-through until Fading is called.
-        Canva.alpha = 0;
-        Canva.blocksRaycasts = false;
+        canvasGroup.alpha = 0;
+        canvasGroup.blocksRaycasts = false;
         t = 0;
     }
 
@@ -46,13 +46,13 @@ public class TurnFader : MonoBehaviour
 
     void FadeIn()
     {
-        Canva.alpha = Mathf.Lerp(0, 1, t);
+        canvasGroup.alpha = Mathf.Lerp(0, 1, t);
 
     }
 
     void FadeOut()
     {
-        Canva.alpha = Mathf.Lerp(1, 0, t);
+        canvasGroup.alpha = Mathf.Lerp(1, 0, t);
     }
 
     /// <summary>
@@ -66,7 +66,7 @@ public class TurnFader : MonoBehaviour
         // the same frame.
         fadingOut = false;
         // Blocks clicks to the screen underneath while the overlay is showing.
-        Canva.blocksRaycasts = true;
+        canvasGroup.blocksRaycasts = true;
         t = 0;
         fadingIn = true;
 
@@ -75,7 +75,7 @@ public class TurnFader : MonoBehaviour
         t = 0;
         fadingIn = false;
         fadingOut = true;
-        Canva.blocksRaycasts = false;
+        canvasGroup.blocksRaycasts = false;
         FadeOut();
     }
 
